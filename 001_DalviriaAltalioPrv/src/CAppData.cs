@@ -293,7 +293,7 @@ namespace Dalviria.Altalio.Prv
                 xtw.WriteAttributeString("PerPerson", PerPerson ? "1" : "0");
                 xtw.WriteAttributeString("PairDatum", EnablePairDatum ? "1" : "0");
                 if (EnableNormalizedPoint) xtw.WriteAttributeString("NormPoint", "1");
-                if (EnableMasterPoint) xtw.WriteAttributeString("MasterPoint", "1");
+                xtw.WriteAttributeString("MasterPoint", EnableMasterPoint ? "1" : "0");
                 if (PrvEntSortKey != null)
                     xtw.WriteAttributeString("PrvEntSortKey", PrvEntSortKey.Name);
 

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using System.Drawing.Design;
 
 using Dalviria.Altalio.Common;
-using Dalviria.Altalio.Cmn;
+using static Dalviria.Altalio.Cmn;
 
 namespace Dalviria.Altalio.Prv {
 	public class CPrv {

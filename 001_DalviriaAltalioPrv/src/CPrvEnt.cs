@@ -597,7 +597,7 @@ namespace Dalviria.Altalio.Prv {
 					}
 					else{
 						// When only one entrant has a final round the validity flags are swapped
-						// before being passed to Cmn.ToCompareResult, which decides where the
+						// before being passed to Cmn.CompareResult, which decides where the
 						// entrant lacking one is placed.
 						Cmn.swap(ref x_valid, ref y_valid);
 					}
@@ -606,7 +606,7 @@ namespace Dalviria.Altalio.Prv {
 					break;
 				}
 
-				return Cmn.ToCompareResult(x_valid, y_valid, iX, iY, bReverseOrder);
+				return Cmn.CompareResult(x_valid, y_valid, iX, iY, bReverseOrder);
 			}
 		}
 

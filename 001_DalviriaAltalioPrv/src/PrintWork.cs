@@ -1,7 +1,6 @@
 using System.Drawing;
 using System.Windows.Forms;
 using System.Collections;
-using Dalviria.Tos.CmnTos;
 
 namespace Dalviria.Altalio.Prv
 {
