@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Drawing.Printing;
 using System.IO;
 using System.Text;
 using System.Windows.Forms;
@@ -30,9 +32,20 @@ namespace Dalviria.Altalio.Prv
         /// </summary>
         internal CPrv Prv = new CPrv();
 
+        /// <summary>
+        /// 印刷の状態
+        /// </summary>
+        internal readonly CPrintWork PrintWork;
+
+        /// <summary>
+        /// 印刷する参加者: the selected ones in the list's order.
+        /// </summary>
+        private List<CPrvEnt> m_lstPrintPrvEnt = new List<CPrvEnt>();
+
         public CFrmPrv(string[] args)
         {
             InitializeComponent();
+            PrintWork = new CPrintWork(this);
 
             string strMessage;
             if (!AppData.ReadFile(out strMessage))
@@ -273,6 +286,262 @@ namespace Dalviria.Altalio.Prv
             ShowPrvEntList();
         }
 
+        /// <summary>
+        /// Puts the stored orientation, paper and margins on the document's page settings; a
+        /// paper the printer has is taken by name.
+        /// </summary>
+        private void ApplyPageSettings()
+        {
+            CPageSettingsData data = AppData.Print.PageSettings;
+            PageSettings ps = printDocument.DefaultPageSettings;
+            ps.Landscape = data.Landscape;
+            ps.PaperSize = data.PaperSize ?? printDocument.PrinterSettings.DefaultPageSettings.PaperSize;
+            foreach (PaperSize paperSize in printDocument.PrinterSettings.PaperSizes)
+            {
+                if (paperSize.PaperName == ps.PaperSize.PaperName) ps.PaperSize = paperSize;
+            }
+            ps.Margins = (Margins)data.Margins.Clone();
+        }
+
+        /// <summary>
+        /// Running under Mono, whose printing draws landscape pages wrongly and text on a printer's
+        /// page in points.
+        /// </summary>
+        private static readonly bool s_bMono = Type.GetType("Mono.Runtime") != null;
+
+        /// <summary>
+        /// The page settings for preview and printing: under Mono a landscape page goes as an
+        /// upright page of the turned size, since its preview draws every page upright and its
+        /// printer turns only the first page.
+        /// </summary>
+        private void ApplyPrintPageSettings()
+        {
+            ApplyPageSettings();
+            PageSettings ps = printDocument.DefaultPageSettings;
+            if (s_bMono && ps.Landscape)
+            {
+                ps.PaperSize = new PaperSize(ps.PaperSize.PaperName, ps.PaperSize.Height, ps.PaperSize.Width);
+                ps.Landscape = false;
+            }
+        }
+
+        private void mnuPageSetup_Click(object sender, EventArgs e)
+        {
+            ApplyPageSettings();
+            using (PageSetupDialog dlg = new PageSetupDialog { Document = printDocument })
+            {
+                if (dlg.ShowDialog() != DialogResult.OK) return;
+                PageSettings ps = printDocument.DefaultPageSettings;
+                CPageSettingsData data = AppData.Print.PageSettings;
+                data.Landscape = ps.Landscape;
+                data.PaperSize = new PaperSize(ps.PaperSize.PaperName, ps.PaperSize.Width, ps.PaperSize.Height);
+                data.Margins = (Margins)ps.Margins.Clone();
+            }
+        }
+
+        private void mnuPrintPreview_Click(object sender, EventArgs e)
+        {
+            ApplyPrintPageSettings();
+            // The preview may leave its own controller on the document, which would keep later
+            // printing from reaching the printer.
+            PrintController printController = printDocument.PrintController;
+            using (PrintPreviewDialog dlg = new PrintPreviewDialog { Document = printDocument, Size = AppData.Print.PreviewSize })
+            {
+                dlg.ShowDialog();
+                AppData.Print.PreviewSize = dlg.Size;
+            }
+            printDocument.PrintController = printController;
+        }
+
+        private void mnuPrint_Click(object sender, EventArgs e)
+        {
+            ApplyPrintPageSettings();
+            using (PrintDialog dlg = new PrintDialog { Document = printDocument, UseEXDialog = true })
+            {
+                if (dlg.ShowDialog() != DialogResult.OK) return;
+                printDocument.Print();
+            }
+        }
+
+        /// <summary>
+        /// 印刷開始: the run starts at page 1 with the first selected entrant.
+        /// </summary>
+        internal void printDocument_BeginPrint(object sender, PrintEventArgs e)
+        {
+            PrintWork.PrintPrv = Prv;
+            PrintWork.OptionPrint = AppData.Print;
+            PrintWork.Preview = printDocument.PrintController.IsPreview;
+            PrintWork.InitPointers();
+            PrintWork.ScoreFont = null;
+            m_lstPrintPrvEnt = CPrvEnt.GetSelectedEntrants(Prv.PrvEntList);
+            PrintWork.HasPersonalGuide = AppData.Print.EnablePersonalGuide && Prv.HasPersonalGuide;
+            PrintWork.NTitleLine = PrintWork.NScoreLine = 0;
+            foreach (CPrvEnt prvEnt in m_lstPrintPrvEnt)
+            {
+                PrintWork.NTitleLine = Math.Max(PrintWork.NTitleLine, GetTitleLines(prvEnt).Count);
+                PrintWork.NScoreLine = Math.Max(PrintWork.NScoreLine, GetScoreLines(prvEnt, AppData.Print).Count);
+            }
+        }
+
+        /// <summary>
+        /// The installed family of that name, or fallback.
+        /// </summary>
+        private static FontFamily GetFontFamily(string strName, FontFamily fallback)
+        {
+            foreach (FontFamily ff in FontFamily.Families)
+            {
+                if (ff.Name == strName) return ff;
+            }
+            return fallback;
+        }
+
+        /// <summary>
+        /// Lays the cells out on the page, and on the first page sets the score font to the size
+        /// at which the longest sheet (that of the entrant with the most boards and lines) fits a
+        /// cell.
+        /// </summary>
+        private void LayoutPage(Rectangle marginBounds)
+        {
+            CAppData.CPrint print = AppData.Print;
+            float fCellWidth = (float)marginBounds.Width / print.NX;
+            float fCellHeight = (float)marginBounds.Height / print.NY;
+            PrintWork.RectBorder = new RectangleF[print.NX, print.NY];
+            PrintWork.RectCell = new RectangleF[print.NX, print.NY];
+            for (int iX = 0; iX < print.NX; iX++)
+            {
+                for (int iY = 0; iY < print.NY; iY++)
+                {
+                    RectangleF rect = new RectangleF(marginBounds.Left + iX * fCellWidth, marginBounds.Top + iY * fCellHeight, fCellWidth, fCellHeight);
+                    PrintWork.RectBorder[iX, iY] = rect;
+                    rect.Inflate(-fCellWidth * print.BorderMarginRatio / 100f, -fCellHeight * print.BorderMarginRatio / 100f);
+                    PrintWork.RectCell[iX, iY] = rect;
+                }
+            }
+            if (PrintWork.ScoreFont != null) return;
+
+            // Sizes are in 1/100 inch, the unit of the printed page, and strings are measured on a
+            // graphics of their own: under Mono a printer's graphics measures strings in another
+            // unit than it draws.
+            using (Bitmap bmp = new Bitmap(1, 1))
+            using (Graphics g = Graphics.FromImage(bmp))
+            {
+                SetFonts(g);
+            }
+        }
+
+        /// <summary>
+        /// The print fonts and line heights; g measures strings in pixels.
+        /// </summary>
+        private void SetFonts(Graphics g)
+        {
+            CAppData.CPrint print = AppData.Print;
+            float fLineRatio = 1f + print.LineMarginRatio / 100f;
+            RectangleF cell = PrintWork.RectCell[0, 0];
+            PrintWork.TitleFont = print.TitleFont;
+            PrintWork.TitleHeight = print.TitleFont.GetHeight(100f) * fLineRatio;
+            PrintWork.TitleYOffset = 0;
+            PrintWork.ScoreYOffset = PrintWork.NTitleLine * PrintWork.TitleHeight;
+
+            FontFamily family = GetFontFamily(print.ScoreFontFamilyName, FontFamily.GenericMonospace);
+            float fWidth = 1f;
+            using (Font font = new Font(family, 10f))
+            {
+                foreach (CPrvEnt prvEnt in m_lstPrintPrvEnt)
+                {
+                    foreach (string strLine in GetScoreLines(prvEnt, print))
+                    {
+                        fWidth = Math.Max(fWidth, g.MeasureString(strLine, font).Width * 100f / g.DpiX);
+                    }
+                }
+                float fHeight = font.GetHeight(100f) * fLineRatio * Math.Max(1, PrintWork.NScoreLine);
+                float fSize = 10f * Math.Min(cell.Width / fWidth, Math.Max(1f, cell.Height - PrintWork.ScoreYOffset) / fHeight);
+                PrintWork.ScoreFont = new Font(family, Math.Max(1f, fSize));
+            }
+            PrintWork.ScoreHeight = PrintWork.ScoreFont.GetHeight(100f) * fLineRatio;
+        }
+
+        private void DrawLines(Graphics g, List<string> lines, Font font, float fLineHeight, RectangleF cell, float fYOffset)
+        {
+            GraphicsState state = g.Save();
+            // Under Mono text on a printer's page is drawn in points, not in the page's 1/100 inch;
+            // scaled to 0.72 it lands where it is meant.
+            if (s_bMono && !PrintWork.Preview && g.PageUnit == GraphicsUnit.Display)
+            {
+                g.ScaleTransform(0.72f, 0.72f);
+            }
+            float fY = cell.Top + fYOffset;
+            foreach (string strLine in lines)
+            {
+                g.DrawString(strLine, font, Brushes.Black, cell.Left, fY);
+                fY += fLineHeight;
+            }
+            g.Restore(state);
+        }
+
+        /// <summary>
+        /// 次セッションのパーソナルガイド: headed by the first position when so set, then its
+        /// rounds in the guide's round font.
+        /// </summary>
+        private void DrawPersonalGuide(Graphics g, CPrvEnt prvEnt, RectangleF cell)
+        {
+            List<string> titles = new List<string> { "次セッションのパーソナルガイド", prvEnt.ToString() + "  " + prvEnt.CompetitorName };
+            List<string> rounds = new List<string>();
+            foreach (CPersonalGuide guide in prvEnt.PersonalGuideList)
+            {
+                if (AppData.Print.EnableFirstPositionOfNextSession && guide.RoundList.Count > 0)
+                {
+                    CPersonalGuide.CRound first = guide.RoundList[0];
+                    titles.Add("最初の位置  テーブル " + first.Table + " " + (first.TableSide == EnTableSide.EW ? "EW" : first.TableSide == EnTableSide.NS ? "NS" : ""));
+                }
+                rounds.Add("第" + guide.SessionId + "セッション");
+                foreach (CPersonalGuide.CRound round in guide.RoundList)
+                {
+                    rounds.Add(round.ToString());
+                }
+            }
+            DrawLines(g, titles, PrintWork.TitleFont, PrintWork.TitleHeight, cell, 0);
+            FontFamily family = GetFontFamily(AppData.Print.PersonalGuidePrintParam.RoundFontFamilyName, PrintWork.ScoreFont.FontFamily);
+            using (Font font = new Font(family, PrintWork.ScoreFont.Size))
+            {
+                DrawLines(g, rounds, font, PrintWork.ScoreHeight, cell, titles.Count * PrintWork.TitleHeight);
+            }
+        }
+
+        /// <summary>
+        /// 1ページの印刷: NX × NY sheets, each entrant CopiesPerEntrant times; with personal
+        /// guides each sheet takes two cells, its guide on the right.
+        /// </summary>
+        internal void printDocument_PrintPage(object sender, PrintPageEventArgs e)
+        {
+            Graphics g = e.Graphics;
+            CAppData.CPrint print = AppData.Print;
+            LayoutPage(e.MarginBounds);
+            int iStep = PrintWork.HasPersonalGuide ? 2 : 1;
+            for (int iY = 0; iY < print.NY; iY++)
+            {
+                for (int iX = 0; iX + iStep <= print.NX && PrintWork.PrvEntIndex < m_lstPrintPrvEnt.Count; iX += iStep)
+                {
+                    CPrvEnt prvEnt = m_lstPrintPrvEnt[PrintWork.PrvEntIndex];
+                    if (print.EnableBorder) g.DrawRectangle(Pens.Black, Rectangle.Round(PrintWork.RectBorder[iX, iY]));
+                    DrawLines(g, GetTitleLines(prvEnt), PrintWork.TitleFont, PrintWork.TitleHeight, PrintWork.RectCell[iX, iY], PrintWork.TitleYOffset);
+                    DrawLines(g, GetScoreLines(prvEnt, print), PrintWork.ScoreFont, PrintWork.ScoreHeight, PrintWork.RectCell[iX, iY], PrintWork.ScoreYOffset);
+                    if (PrintWork.HasPersonalGuide && prvEnt.PersonalGuideList.Count > 0)
+                    {
+                        if (print.EnableBorder) g.DrawRectangle(Pens.Black, Rectangle.Round(PrintWork.RectBorder[iX + 1, iY]));
+                        DrawPersonalGuide(g, prvEnt, PrintWork.RectCell[iX + 1, iY]);
+                    }
+                    if (++PrintWork.PrintCopies >= PrintWork.CopiesPerEntrant)
+                    {
+                        PrintWork.PrintCopies = 0;
+                        PrintWork.PrvEntIndex++;
+                    }
+                }
+            }
+            DrawLines(g, new List<string> { PrintWork.Page.ToString() }, print.TitleFont, 0, new RectangleF(e.MarginBounds.Left, e.MarginBounds.Bottom, 0, 0), 0);
+            PrintWork.Page++;
+            e.HasMorePages = PrintWork.PrvEntIndex < m_lstPrintPrvEnt.Count;
+        }
+
         private void mnuExit_Click(object sender, EventArgs e)
         {
             Close();
@@ -297,6 +566,10 @@ namespace Dalviria.Altalio.Prv
         private System.Windows.Forms.ToolStripMenuItem mnuOpen;
         private System.Windows.Forms.ToolStripMenuItem mnuSaveAs;
         private System.Windows.Forms.ToolStripMenuItem mnuPrintParam;
+        private System.Windows.Forms.ToolStripMenuItem mnuPageSetup;
+        private System.Windows.Forms.ToolStripMenuItem mnuPrintPreview;
+        private System.Windows.Forms.ToolStripMenuItem mnuPrint;
+        private System.Drawing.Printing.PrintDocument printDocument;
         private System.Windows.Forms.ToolStripMenuItem mnuExit;
         private System.Windows.Forms.ToolStripMenuItem mnuView;
         private System.Windows.Forms.ToolStripMenuItem mnuSort;
@@ -316,6 +589,10 @@ namespace Dalviria.Altalio.Prv
             this.mnuOpen = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuSaveAs = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuPrintParam = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuPageSetup = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuPrintPreview = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuPrint = new System.Windows.Forms.ToolStripMenuItem();
+            this.printDocument = new System.Drawing.Printing.PrintDocument();
             this.mnuExit = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuView = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuSort = new System.Windows.Forms.ToolStripMenuItem();
@@ -344,7 +621,10 @@ namespace Dalviria.Altalio.Prv
             this.mnuOpen,
             this.mnuSaveAs,
             new System.Windows.Forms.ToolStripSeparator(),
+            this.mnuPageSetup,
             this.mnuPrintParam,
+            this.mnuPrintPreview,
+            this.mnuPrint,
             new System.Windows.Forms.ToolStripSeparator(),
             this.mnuExit});
             this.mnuFile.Name = "mnuFile";
@@ -368,6 +648,29 @@ namespace Dalviria.Altalio.Prv
             this.mnuPrintParam.Name = "mnuPrintParam";
             this.mnuPrintParam.Text = "印刷詳細設定(&D)...";
             this.mnuPrintParam.Click += new System.EventHandler(this.mnuPrintParam_Click);
+            // 
+            // mnuPageSetup
+            // 
+            this.mnuPageSetup.Name = "mnuPageSetup";
+            this.mnuPageSetup.Text = "ページ設定(&U)...";
+            this.mnuPageSetup.Click += new System.EventHandler(this.mnuPageSetup_Click);
+            // 
+            // mnuPrintPreview
+            // 
+            this.mnuPrintPreview.Name = "mnuPrintPreview";
+            this.mnuPrintPreview.Text = "印刷プレビュー(&V)...";
+            this.mnuPrintPreview.Click += new System.EventHandler(this.mnuPrintPreview_Click);
+            // 
+            // mnuPrint
+            // 
+            this.mnuPrint.Name = "mnuPrint";
+            this.mnuPrint.Text = "印刷(&P)...";
+            this.mnuPrint.Click += new System.EventHandler(this.mnuPrint_Click);
+            // 
+            // printDocument
+            // 
+            this.printDocument.BeginPrint += new System.Drawing.Printing.PrintEventHandler(this.printDocument_BeginPrint);
+            this.printDocument.PrintPage += new System.Drawing.Printing.PrintPageEventHandler(this.printDocument_PrintPage);
             // 
             // mnuExit
             // 
