@@ -61,8 +61,11 @@ namespace Dalviria.Altalio.Swr
 
         private void CFrmSwr_FormClosing(object sender, FormClosingEventArgs e)
         {
-            AppData.View.FormSize = Size;
-            AppData.View.FormLocation = Location;
+            if (WindowState == FormWindowState.Normal)
+            {
+                AppData.View.FormSize = Size;
+                AppData.View.FormLocation = Location;
+            }
             Directory.CreateDirectory(ApplicationDataFolder);
             AppData.WriteFile();
         }
