@@ -375,12 +375,6 @@ namespace Dalviria.Altalio.Prv
             PrintWork.ScoreFont = null;
             m_lstPrintPrvEnt = CPrvEnt.GetSelectedEntrants(Prv.PrvEntList);
             PrintWork.HasPersonalGuide = AppData.Print.EnablePersonalGuide && Prv.HasPersonalGuide;
-            PrintWork.NTitleLine = PrintWork.NScoreLine = 0;
-            foreach (CPrvEnt prvEnt in m_lstPrintPrvEnt)
-            {
-                PrintWork.NTitleLine = Math.Max(PrintWork.NTitleLine, GetTitleLines(prvEnt).Count);
-                PrintWork.NScoreLine = Math.Max(PrintWork.NScoreLine, GetScoreLines(prvEnt, AppData.Print).Count);
-            }
         }
 
         /// <summary>
@@ -439,20 +433,24 @@ namespace Dalviria.Altalio.Prv
             RectangleF cell = PrintWork.RectCell[0, 0];
             PrintWork.TitleFont = print.TitleFont;
             PrintWork.TitleHeight = print.TitleFont.GetHeight(100f) * fLineRatio;
-            PrintWork.TitleYOffset = 0;
-            PrintWork.ScoreYOffset = PrintWork.NTitleLine * PrintWork.TitleHeight;
 
             FontFamily family = GetFontFamily(print.ScoreFontFamilyName, FontFamily.GenericMonospace);
             float fWidth = 1f;
             using (Font font = new Font(family, 10f))
             {
+                PrintWork.NTitleLine = PrintWork.NScoreLine = 0;
                 foreach (CPrvEnt prvEnt in m_lstPrintPrvEnt)
                 {
-                    foreach (string strLine in GetScoreLines(prvEnt, print))
+                    PrintWork.NTitleLine = Math.Max(PrintWork.NTitleLine, GetTitleLines(prvEnt).Count);
+                    List<string> lines = GetScoreLines(prvEnt, print);
+                    PrintWork.NScoreLine = Math.Max(PrintWork.NScoreLine, lines.Count);
+                    foreach (string strLine in lines)
                     {
                         fWidth = Math.Max(fWidth, g.MeasureString(strLine, font).Width * 100f / g.DpiX);
                     }
                 }
+                PrintWork.TitleYOffset = 0;
+                PrintWork.ScoreYOffset = PrintWork.NTitleLine * PrintWork.TitleHeight;
                 float fHeight = font.GetHeight(100f) * fLineRatio * Math.Max(1, PrintWork.NScoreLine);
                 float fSize = 10f * Math.Min(cell.Width / fWidth, Math.Max(1f, cell.Height - PrintWork.ScoreYOffset) / fHeight);
                 PrintWork.ScoreFont = new Font(family, Math.Max(1f, fSize));
@@ -491,7 +489,7 @@ namespace Dalviria.Altalio.Prv
                 if (AppData.Print.EnableFirstPositionOfNextSession && guide.RoundList.Count > 0)
                 {
                     CPersonalGuide.CRound first = guide.RoundList[0];
-                    titles.Add("最初の位置  テーブル " + first.Table + " " + (first.TableSide == EnTableSide.EW ? "EW" : first.TableSide == EnTableSide.NS ? "NS" : ""));
+                    titles.Add("最初の位置  テーブル " + first.Table + " " + first.TableSideString);
                 }
                 rounds.Add("第" + guide.SessionId + "セッション");
                 foreach (CPersonalGuide.CRound round in guide.RoundList)

@@ -27,12 +27,19 @@ namespace Dalviria.Altalio.Prv
 			public const string XmlName = "Rd";
 
 			/// <summary>
+			/// "NS", "EW", or "" for no side.
+			/// </summary>
+			public string TableSideString
+			{
+				get { return TableSide == EnTableSide.NS ? "NS" : TableSide == EnTableSide.EW ? "EW" : ""; }
+			}
+
+			/// <summary>
 			/// e.g. "Rd 1  Tbl 3   NS  Bd 1-3".
 			/// </summary>
 			public override string ToString()
 			{
-				string strSide = TableSide == EnTableSide.NS ? "NS" : TableSide == EnTableSide.EW ? "EW" : "";
-				return string.Format("Rd{0,2}  Tbl {1,-3} {2,-2}  Bd {3}", RoundId, Table, strSide, Boards);
+				return string.Format("Rd{0,2}  Tbl {1,-3} {2,-2}  Bd {3}", RoundId, Table, TableSideString, Boards);
 			}
 		}
 
@@ -45,7 +52,7 @@ namespace Dalviria.Altalio.Prv
 				xtw.WriteStartElement(CRound.XmlName);
 				xtw.WriteAttributeString("Id", round.RoundId.ToString());
 				if (round.Table != "") xtw.WriteAttributeString("Tbl", round.Table);
-				if (round.TableSide == EnTableSide.NS || round.TableSide == EnTableSide.EW) xtw.WriteAttributeString("TS", round.TableSide == EnTableSide.NS ? "NS" : "EW");
+				if (round.TableSideString != "") xtw.WriteAttributeString("TS", round.TableSideString);
 				if (round.Boards != "") xtw.WriteAttributeString("B", round.Boards);
 				xtw.WriteEndElement();
 			}
