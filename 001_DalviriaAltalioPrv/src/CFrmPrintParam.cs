@@ -268,10 +268,11 @@ namespace Dalviria.Altalio.Prv
         {
             // The sub-dialog receives the same PersonalGuidePrintParam object held by
             // m_appDataPrint.
-            CFrmPersonalGuidePrintSettings form
-                = new CFrmPersonalGuidePrintSettings(this.m_appDataPrint.PersonalGuidePrintParam);
-
-            form.ShowDialog();
+            using (CFrmPersonalGuidePrintSettings form
+                = new CFrmPersonalGuidePrintSettings(this.m_appDataPrint.PersonalGuidePrintParam))
+            {
+                form.ShowDialog();
+            }
         }
 
         #region Windows フォーム デザイナで生成されたコード 

@@ -215,92 +215,94 @@ namespace Dalviria.Altalio.Prv {
 		public void WriteFile(string strFileName) {
 			XmlTextWriter xtw = null;
 
-			// A write failure leaves the writer unclosed, since nothing here closes it on an
-			// exception.
+			// The writer is closed in finally, so a write failure does not leave the file open.
 			xtw = new XmlTextWriter(strFileName, Cmn.AppDataAU.TextFileEncoding);
-			xtw.Formatting = Formatting.Indented;
-			xtw.WriteStartDocument();              // <?xml version="1.0" >
-			xtw.WriteStartElement(XmlName);
+			try {
+				xtw.Formatting = Formatting.Indented;
+				xtw.WriteStartDocument();              // <?xml version="1.0" >
+				xtw.WriteStartElement(XmlName);
 
-			if (this.AltalioVersion != "")
-				xtw.WriteElementString("AltalioVersion", this.AltalioVersion);
+				if (this.AltalioVersion != "")
+					xtw.WriteElementString("AltalioVersion", this.AltalioVersion);
 
-			if (this.TnmType != null)
-				xtw.WriteElementString("TournamentType", this.TnmType.Name);
+				if (this.TnmType != null)
+					xtw.WriteElementString("TournamentType", this.TnmType.Name);
 
-			if (this.TnmName != "")
-				xtw.WriteElementString("TournamentName", this.TnmName);
+				if (this.TnmName != "")
+					xtw.WriteElementString("TournamentName", this.TnmName);
 
-			if (this.Stratified)
-				xtw.WriteElementString("Stratified", "1");
+				if (this.Stratified)
+					xtw.WriteElementString("Stratified", "1");
 
-			if (this.EnableCompetitorName)
-				xtw.WriteElementString("EnableCompetitorName", "1");
+				if (this.EnableCompetitorName)
+					xtw.WriteElementString("EnableCompetitorName", "1");
 
-			if (this.AddAsteriskToNonDalviriaMember)
-				xtw.WriteElementString("AddAsteriskToNonDalviriaMember", "1");
+				if (this.AddAsteriskToNonDalviriaMember)
+					xtw.WriteElementString("AddAsteriskToNonDalviriaMember", "1");
 
-			if (this.ItalicRankForQualifyingMasterPoint)
-				xtw.WriteElementString("ItalicRankForQualifyingMasterPoint", "1");
+				if (this.ItalicRankForQualifyingMasterPoint)
+					xtw.WriteElementString("ItalicRankForQualifyingMasterPoint", "1");
 
-			if (TableSideFixed)
-				xtw.WriteElementString("TableSideFixed", "1");
+				if (TableSideFixed)
+					xtw.WriteElementString("TableSideFixed", "1");
 
-			if (this.NFlights > 0)
-				xtw.WriteElementString("NFlights", this.NFlights.ToString());
+				if (this.NFlights > 0)
+					xtw.WriteElementString("NFlights", this.NFlights.ToString());
 
-			// Date is always written, unlike the optional fields, and is read back through
-			// Cmn.ParseDate, so both date helpers must agree on the format.
-			xtw.WriteElementString("Date", Cmn.DateTimeToShortDateString(this.Date));
+				// Date is always written, unlike the optional fields, and is read back through
+				// Cmn.ParseDate, so both date helpers must agree on the format.
+				xtw.WriteElementString("Date", Cmn.DateTimeToShortDateString(this.Date));
 
-			if (this.TimeOfDay != null)
-				xtw.WriteElementString("TimeOfDay", this.TimeOfDay.Name);
-			xtw.WriteElementString("SessionId", this.SessionId.ToString());
-			xtw.WriteElementString("NSessions", this.NSessions.ToString());
-			if (this.SectionId != "")
-				xtw.WriteElementString("SectionId", this.SectionId);
+				if (this.TimeOfDay != null)
+					xtw.WriteElementString("TimeOfDay", this.TimeOfDay.Name);
+				xtw.WriteElementString("SessionId", this.SessionId.ToString());
+				xtw.WriteElementString("NSessions", this.NSessions.ToString());
+				if (this.SectionId != "")
+					xtw.WriteElementString("SectionId", this.SectionId);
 
-			if (this.ScoringType != null)
-				xtw.WriteElementString("ScoringType", this.ScoringType.Name);
+				if (this.ScoringType != null)
+					xtw.WriteElementString("ScoringType", this.ScoringType.Name);
 
-			if (this.BoardPointScale != 0)
-				xtw.WriteElementString("BoardPointScale", this.BoardPointScale.ToString());
+				if (this.BoardPointScale != 0)
+					xtw.WriteElementString("BoardPointScale", this.BoardPointScale.ToString());
 
-			if (this.VpScale != null)
-				xtw.WriteElementString("VpScale", this.VpScale.Name);
+				if (this.VpScale != null)
+					xtw.WriteElementString("VpScale", this.VpScale.Name);
 
-			// Averages of zero are not written and read back as zero after Clear, so omitting them
-			// loses nothing; the same applies to every zero or false field skipped below.
-			if (this.SessionAveragePoint[(int)EnTableSide.Total] != 0)
-				xtw.WriteElementString(
-					"SessionAveragePoint",
-					this.SessionAveragePoint[(int)EnTableSide.Total].ToString());
+				// Averages of zero are not written and read back as zero after Clear, so omitting them
+				// loses nothing; the same applies to every zero or false field skipped below.
+				if (this.SessionAveragePoint[(int)EnTableSide.Total] != 0)
+					xtw.WriteElementString(
+						"SessionAveragePoint",
+						this.SessionAveragePoint[(int)EnTableSide.Total].ToString());
 
-			if (this.SessionAveragePoint[(int)EnTableSide.NS] != 0)
-				xtw.WriteElementString(
-					"NsSessionAveragePoint",
-					this.SessionAveragePoint[(int)EnTableSide.NS].ToString());
+				if (this.SessionAveragePoint[(int)EnTableSide.NS] != 0)
+					xtw.WriteElementString(
+						"NsSessionAveragePoint",
+						this.SessionAveragePoint[(int)EnTableSide.NS].ToString());
 
-			if (this.SessionAveragePoint[(int)EnTableSide.EW] != 0)
-				xtw.WriteElementString(
-					"EwSessionAveragePoint",
-					this.SessionAveragePoint[(int)EnTableSide.EW].ToString());
+				if (this.SessionAveragePoint[(int)EnTableSide.EW] != 0)
+					xtw.WriteElementString(
+						"EwSessionAveragePoint",
+						this.SessionAveragePoint[(int)EnTableSide.EW].ToString());
 
-			if (this.OverallAveragePoint != 0)
-				xtw.WriteElementString("OverallAveragePoint", this.OverallAveragePoint.ToString());
+				if (this.OverallAveragePoint != 0)
+					xtw.WriteElementString("OverallAveragePoint", this.OverallAveragePoint.ToString());
 
-			if (OverallAveragePoint2 != 0)
-				xtw.WriteElementString("OverallAveragePoint2", this.OverallAveragePoint2.ToString());
+				if (OverallAveragePoint2 != 0)
+					xtw.WriteElementString("OverallAveragePoint2", this.OverallAveragePoint2.ToString());
 
-			// Each entrant writes its own element inside Prv, and ReadFile turns every PrvEnt
-			// element back into an entrant attached to this instance.
-			foreach (CPrvEnt prvEnt in this.PrvEntList)
-				prvEnt.WriteFile(xtw);
+				// Each entrant writes its own element inside Prv, and ReadFile turns every PrvEnt
+				// element back into an entrant attached to this instance.
+				foreach (CPrvEnt prvEnt in this.PrvEntList)
+					prvEnt.WriteFile(xtw);
 
 
-			xtw.WriteEndElement();
-			xtw.WriteEndDocument();
-			xtw.Close();
+				xtw.WriteEndElement();
+				xtw.WriteEndDocument();
+			} finally {
+				xtw.Close();
+			}
 		}                        // CPrv.WriteFile
 
 		//-----

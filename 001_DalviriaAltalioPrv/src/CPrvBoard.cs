@@ -94,6 +94,7 @@ namespace Dalviria.Altalio.Prv
 		{
 			this.Board = src.Board;
 			this.ModifiedBoardId = src.ModifiedBoardId;
+			this.TableSide = src.TableSide;
 			this.Contract = src.Contract;
 			this.OpeningLead = src.OpeningLead;
 			// The getter gives 0 for an invalid source, and the setter's flag is then overwritten

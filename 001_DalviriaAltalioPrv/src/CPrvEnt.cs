@@ -769,7 +769,7 @@ namespace Dalviria.Altalio.Prv {
 
 			xtr.Read();
 			int iLoopBreaker = 0;
-			while(xtr.NodeType != XmlNodeType.EndElement){
+			while(true){
 				// Counts loop passes as a guard: a child reader that consumes nothing would
 				// otherwise spin forever, so more than 1001 passes throw with the line number
 				// instead of hanging.

@@ -62,6 +62,29 @@ namespace Dalviria.Altalio.Tests
         }
 
         [Fact]
+        public void FileWithNoWhitespaceIsRead()
+        {
+            string strFile = Path.Combine(m_strFolder, "compact.xml");
+            File.WriteAllText(strFile, "<Prv><PrvEnt CId=\"N1\"><CompetitorName>山田・佐藤</CompetitorName></PrvEnt>"
+                + "<PrvEnt CId=\"E1\"><Message>おめでとう</Message></PrvEnt></Prv>");
+            CPrv prv = new CPrv();
+            string strMessage;
+            Assert.True(prv.ReadFile(strFile, out strMessage), strMessage);
+            Assert.Equal(new[] { "N1", "E1" }, prv.PrvEntList.Select(e => e.ToString()));
+            Assert.Equal(("山田・佐藤", "おめでとう"), (prv.PrvEntList[0].CompetitorName, prv.PrvEntList[1].Message));
+        }
+
+        [Fact]
+        public void RoundCopyKeepsEachBoardsTableSide()
+        {
+            CPrvRound round = new CPrvRound();
+            round.NewPrvBoard().TableSide = EnTableSide.EW;
+            CPrvRound copy = new CPrvRound();
+            copy.CopyFrom(round);
+            Assert.Equal(EnTableSide.EW, Assert.Single(copy.PrvBoardList).TableSide);
+        }
+
+        [Fact]
         public void EntrantAndRoundComputeTheirPoints()
         {
             CPrvEnt n1 = PrvSample.Make().PrvEntList[0];
