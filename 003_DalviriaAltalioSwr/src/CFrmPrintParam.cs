@@ -249,23 +249,27 @@ namespace Dalviria.Altalio.Swr
         /// </summary>
         private void btnTitleFont_Click(object sender, EventArgs e)
         {
-            FontDialog dlg = new FontDialog();
-            dlg.ShowEffects = true;
-            dlg.Font = this.TitleFont;
-            if (dlg.ShowDialog() == DialogResult.OK)
+            using (FontDialog dlg = new FontDialog())
             {
-                this.TitleFont = dlg.Font;
+                dlg.ShowEffects = true;
+                dlg.Font = this.TitleFont;
+                if (dlg.ShowDialog() == DialogResult.OK)
+                {
+                    this.TitleFont = dlg.Font;
+                }
             }
         }
 
         private void btnTableHeaderFont_Click(object sender, EventArgs e)
         {
-            FontDialog dlg = new FontDialog();
-            dlg.ShowEffects = true;
-            dlg.Font = this.TableHeaderFont;
-            if (dlg.ShowDialog() == DialogResult.OK)
+            using (FontDialog dlg = new FontDialog())
             {
-                this.TableHeaderFont = dlg.Font;
+                dlg.ShowEffects = true;
+                dlg.Font = this.TableHeaderFont;
+                if (dlg.ShowDialog() == DialogResult.OK)
+                {
+                    this.TableHeaderFont = dlg.Font;
+                }
             }
         }
     }
