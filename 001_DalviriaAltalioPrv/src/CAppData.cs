@@ -29,19 +29,25 @@ namespace Dalviria.Altalio.Prv
             string path = Path.Combine(CFrmPrv.ApplicationDataFolder, FileName);
             XmlTextWriter xtw = null;
             xtw = new XmlTextWriter(path, Cmn.AppDataAU.TextFileEncoding);
-            xtw.Formatting = Formatting.Indented;
+            try
+            {
+                xtw.Formatting = Formatting.Indented;
 
-            xtw.WriteStartDocument();
-            xtw.WriteStartElement(XmlName);
+                xtw.WriteStartDocument();
+                xtw.WriteStartElement(XmlName);
 
-            // The reader matches sections by name, so the order written here is not required when
-            // reading back.
-            View.WriteFile(xtw);
-            Print.WriteFile(xtw);
+                // The reader matches sections by name, so the order written here is not required when
+                // reading back.
+                View.WriteFile(xtw);
+                Print.WriteFile(xtw);
 
-            xtw.WriteEndElement();
-            xtw.WriteEndDocument();
-            xtw.Close();
+                xtw.WriteEndElement();
+                xtw.WriteEndDocument();
+            }
+            finally
+            {
+                xtw.Close();
+            }
         }
         // ----------------------------------------------------------------
         internal bool ReadFile(out string strMessage)

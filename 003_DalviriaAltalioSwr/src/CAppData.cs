@@ -54,26 +54,30 @@ namespace Dalviria.Altalio.Swr
             // 設定ファイルを作る
             XmlTextWriter xtw = null;
             // Creates or overwrites the file. No exception is caught in this method, so open or
-            // write failures reach the caller.
+            // write failures reach the caller; the writer is closed either way.
             xtw = new XmlTextWriter(strXmlFile, Cmn.AppDataAU.TextFileEncoding);
+            try
+            {
+                // インデント付きにする
+                xtw.Formatting = Formatting.Indented;
 
-            // インデント付きにする
-            xtw.Formatting = Formatting.Indented;
+                // 文書の作成を開始する
+                xtw.WriteStartDocument();
 
-            // 文書の作成を開始する
-            xtw.WriteStartDocument();
+                // The child order here does not matter to ReadFile, which dispatches on element names.
+                xtw.WriteStartElement(XmlName);
+                View.WriteFile(xtw);
+                PairPrint.WriteFile(xtw);
+                TeamPrint.WriteFile(xtw);
+                xtw.WriteEndElement();
 
-            // The child order here does not matter to ReadFile, which dispatches on element names.
-            xtw.WriteStartElement(XmlName);
-            View.WriteFile(xtw);
-            PairPrint.WriteFile(xtw);
-            TeamPrint.WriteFile(xtw);
-            xtw.WriteEndElement();
-
-            // 文書の終了
-            xtw.WriteEndDocument();
-
-            xtw.Close();
+                // 文書の終了
+                xtw.WriteEndDocument();
+            }
+            finally
+            {
+                xtw.Close();
+            }
 
         }
         /// <summary>
