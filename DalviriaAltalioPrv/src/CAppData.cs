@@ -274,7 +274,7 @@ namespace Dalviria.Altalio.Prv
                 EnablePairDatum = true;
                 EnableNormalizedPoint = false;
                 EnableMasterPoint = true;
-                PrvEntSortKey = CPrvEnt.CSortKey.CompetirorIdAscending;
+                PrvEntSortKey = CPrvEnt.CSortKey.CompetitorIdAscending;
                 PersonalGuidePrintParam = new CPersonalGuide.CPrintParam
                 {
                     RoundFontFamilyName = "ＭＳ ゴシック"

@@ -239,7 +239,7 @@ namespace Dalviria.Altalio.Prv
         /// </summary>
         /// <param name="sender">イベント発生オブジェクト</param>
         /// <param name="e">イベントを処理するデリケードの引数</param>
-        private void CPrintParamDlg_Load(object sender, EventArgs e)
+        private void CFrmPrintParam_Load(object sender, EventArgs e)
         {
             // The controls are reloaded from application data every time the dialog is shown, so
             // values set through the properties before showing are overwritten.
@@ -743,7 +743,7 @@ namespace Dalviria.Altalio.Prv
             this.MinimizeBox = false;
             this.Name = "CFrmPrintParam";
             this.Text = "印刷詳細設定";
-            this.Load += new System.EventHandler(this.CPrintParamDlg_Load);
+            this.Load += new System.EventHandler(this.CFrmPrintParam_Load);
             ((System.ComponentModel.ISupportInitialize)(this.nudPrvBorderMarginRatio)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.nudPrvLineMarginRatio)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.errorProvider)).EndInit();

@@ -93,7 +93,7 @@ namespace Dalviria.Altalio.Prv
             {
                 prvEnt.SortBoard();
             }
-            CPrvEnt.CSortKey sortKey = AppData.Print.PrvEntSortKey ?? CPrvEnt.CSortKey.CompetirorIdAscending;
+            CPrvEnt.CSortKey sortKey = AppData.Print.PrvEntSortKey ?? CPrvEnt.CSortKey.CompetitorIdAscending;
             Prv.PrvEntList.Sort(new CPrvEnt.CComparer(sortKey.Id));
             foreach (ToolStripMenuItem item in mnuSort.DropDownItems)
             {

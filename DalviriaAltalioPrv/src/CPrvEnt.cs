@@ -541,7 +541,7 @@ namespace Dalviria.Altalio.Prv {
 				int iX = 0;
 				int iY = 0;
 
-				int e;
+				int iFinalRoundId;
 				switch(sortKey){
 				case EnSortKey.CompetitorIdAscending:
 				case EnSortKey.CompetitorIdDescending:
@@ -565,9 +565,9 @@ namespace Dalviria.Altalio.Prv {
 				case EnSortKey.TableOfFinalRound:
 					// The final round is the parent's highest round id, taken from X alone, so
 					// both entrants are assumed to share one parent.
-					e = X.Prv.MaximumRoundId;
-					var X_FinalPrvRound = X.GetPrvRound(e);
-					var Y_FinalPrvRound = Y.GetPrvRound(e);
+					iFinalRoundId = X.Prv.MaximumRoundId;
+					var X_FinalPrvRound = X.GetPrvRound(iFinalRoundId);
+					var Y_FinalPrvRound = Y.GetPrvRound(iFinalRoundId);
 					x_valid = X_FinalPrvRound != null;
 					y_valid = Y_FinalPrvRound != null;
 					if(x_valid & y_valid){
@@ -615,8 +615,8 @@ namespace Dalviria.Altalio.Prv {
 		/// string lookup matches.
 		/// </summary>
 		public class CSortKey{
-			public static readonly CSortKey CompetirorIdAscending;
-			public static readonly CSortKey CompetirorIdDescending;
+			public static readonly CSortKey CompetitorIdAscending;
+			public static readonly CSortKey CompetitorIdDescending;
 			public static readonly CSortKey TableOfFinalRound;
 
 			public static readonly CSortKeyCollection Collection;
@@ -624,8 +624,8 @@ namespace Dalviria.Altalio.Prv {
 			static CSortKey(){
 				Collection = new CSortKeyCollection();
 
-				Collection.Add(CompetirorIdAscending = new CSortKey(EnSortKey.CompetitorIdAscending, "競技者番号順（昇順）"));
-				Collection.Add(CompetirorIdDescending = new CSortKey(EnSortKey.CompetitorIdDescending, "競技者番号順（降順）"));
+				Collection.Add(CompetitorIdAscending = new CSortKey(EnSortKey.CompetitorIdAscending, "競技者番号順（昇順）"));
+				Collection.Add(CompetitorIdDescending = new CSortKey(EnSortKey.CompetitorIdDescending, "競技者番号順（降順）"));
 				Collection.Add(TableOfFinalRound = new CSortKey(EnSortKey.TableOfFinalRound, "最終ラウンドのテーブル順"));
 			}
 

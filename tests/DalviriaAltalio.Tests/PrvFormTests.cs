@@ -32,7 +32,7 @@ namespace Dalviria.Altalio.Tests
         [Fact]
         public void StartedOnAFileListsEntrantsInTheChosenOrder()
         {
-            CFrmPrv.AppData.Print.PrvEntSortKey = CPrvEnt.CSortKey.CompetirorIdDescending;
+            CFrmPrv.AppData.Print.PrvEntSortKey = CPrvEnt.CSortKey.CompetitorIdDescending;
             using (CFrmPrv form = new CFrmPrv(new[] { m_strFile }))
             {
                 Assert.Equal(new[] { "E1 鈴木・高橋", "N2 伊藤・渡辺", "N1 山田・佐藤" }, Listed(form));
@@ -74,8 +74,8 @@ namespace Dalviria.Altalio.Tests
                 EntrantList(form).SetItemChecked(1, false);
                 Assert.Equal(new[] { true, false, true }, form.Prv.PrvEntList.Select(e => e.Selected));
 
-                form.mnuSortKey_Click(new ToolStripMenuItem { Tag = CPrvEnt.CSortKey.CompetirorIdDescending }, null);
-                Assert.Same(CPrvEnt.CSortKey.CompetirorIdDescending, CFrmPrv.AppData.Print.PrvEntSortKey);
+                form.mnuSortKey_Click(new ToolStripMenuItem { Tag = CPrvEnt.CSortKey.CompetitorIdDescending }, null);
+                Assert.Same(CPrvEnt.CSortKey.CompetitorIdDescending, CFrmPrv.AppData.Print.PrvEntSortKey);
                 Assert.Equal(new[] { "E1 鈴木・高橋", "N2 伊藤・渡辺", "N1 山田・佐藤" }, Listed(form));
                 Assert.False(EntrantList(form).GetItemChecked(1));
             }
