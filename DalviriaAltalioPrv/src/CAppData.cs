@@ -27,8 +27,7 @@ namespace Dalviria.Altalio.Prv
         public void WriteFile()
         {
             string path = Path.Combine(CFrmPrv.ApplicationDataFolder, FileName);
-            XmlTextWriter xtw = null;
-            xtw = new XmlTextWriter(path, Cmn.AppDataAU.TextFileEncoding);
+            XmlTextWriter xtw = new XmlTextWriter(path, Cmn.AppDataAU.TextFileEncoding);
             try
             {
                 xtw.Formatting = Formatting.Indented;

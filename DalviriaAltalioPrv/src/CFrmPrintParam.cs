@@ -26,7 +26,6 @@ namespace Dalviria.Altalio.Prv
             m_appDataPrint = appDataPrint;
 
             //印刷に適したフォントリストの取得
-            FontFamily[] ffc = FontFamily.Families;
             // Only fixed-pitch families are offered for scores. The list must be filled before
             // Load runs AppDataToForm, or the saved name cannot be selected.
             foreach (FontFamily ff in CCheckFont.FixedPitchFamilies)
@@ -55,13 +54,13 @@ namespace Dalviria.Altalio.Prv
             get { return (int)nudNX.Value; }
             // NumericUpDown throws if the value is outside Minimum..Maximum, which is 1..10 for
             // both NX and NY.
-            set { nudNX.Value = (decimal)value; }
+            set { nudNX.Value = value; }
         }
 
         public int NY
         {
             get { return (int)nudNY.Value; }
-            set { nudNY.Value = (decimal)value; }
+            set { nudNY.Value = value; }
         }
 
         public Boolean PerPerson
@@ -101,14 +100,14 @@ namespace Dalviria.Altalio.Prv
         {
             get { return (int)nudPrvBorderMarginRatio.Value; }
             // The allowed range is 1..50. Stored values outside it throw when loaded.
-            set { nudPrvBorderMarginRatio.Value = (decimal)value; }
+            set { nudPrvBorderMarginRatio.Value = value; }
         }
 
         public int PrvLineMarginRatio
         {
             get { return (int)nudPrvLineMarginRatio.Value; }
             // The allowed range is -20..200 percent of the font height.
-            set { nudPrvLineMarginRatio.Value = (decimal)value; }
+            set { nudPrvLineMarginRatio.Value = value; }
         }
 
         public Boolean PrvEnablePairDatum

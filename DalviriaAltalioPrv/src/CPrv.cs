@@ -97,13 +97,13 @@ namespace Dalviria.Altalio.Prv {
 
 				// Each label is padded to seven characters so column headers line up; units not
 				// listed here get an empty label.
-				switch ((int)this.BoardPointUnit.Id) {
-					case (int)EnPointUnit.MP: return "   MP  ";
-					case (int)EnPointUnit.MPp: return "  MP[%]";
-					case (int)EnPointUnit.Imp: return "    IMP";
-					case (int)EnPointUnit.ImpImp: return "   IMP ";
-					case (int)EnPointUnit.Tp: return "   TP  ";
-					case (int)EnPointUnit.Vp: return "     VP";
+				switch (this.BoardPointUnit.Id) {
+					case EnPointUnit.MP: return "   MP  ";
+					case EnPointUnit.MPp: return "  MP[%]";
+					case EnPointUnit.Imp: return "    IMP";
+					case EnPointUnit.ImpImp: return "   IMP ";
+					case EnPointUnit.Tp: return "   TP  ";
+					case EnPointUnit.Vp: return "     VP";
 				}
 				return "";
 			}
@@ -213,10 +213,8 @@ namespace Dalviria.Altalio.Prv {
 
 		//--------- File 処理 --------
 		public void WriteFile(string strFileName) {
-			XmlTextWriter xtw = null;
-
 			// The writer is closed in finally, so a write failure does not leave the file open.
-			xtw = new XmlTextWriter(strFileName, Cmn.AppDataAU.TextFileEncoding);
+			XmlTextWriter xtw = new XmlTextWriter(strFileName, Cmn.AppDataAU.TextFileEncoding);
 			try {
 				xtw.Formatting = Formatting.Indented;
 				xtw.WriteStartDocument();              // <?xml version="1.0" >

@@ -571,10 +571,8 @@ namespace Dalviria.Altalio.Prv {
 					x_valid = X_FinalPrvRound != null;
 					y_valid = Y_FinalPrvRound != null;
 					if(x_valid & y_valid){
-						string X_Table = X_FinalPrvRound.Table;
-						string Y_Table = Y_FinalPrvRound.Table;
-						var (X_tableNumber, X_tableName) = Cmn.SplitIntegerAndString(X_Table);
-						var (Y_tableNumber, Y_tableName) = Cmn.SplitIntegerAndString(Y_Table);
+						var (X_tableNumber, X_tableName) = Cmn.SplitIntegerAndString(X_FinalPrvRound.Table);
+						var (Y_tableNumber, Y_tableName) = Cmn.SplitIntegerAndString(Y_FinalPrvRound.Table);
 						// Tables are compared by their leading number, then by their text part,
 						// then by the side sitting there.
 						if(X_tableNumber != Y_tableNumber){
@@ -776,8 +774,7 @@ namespace Dalviria.Altalio.Prv {
 				if(iLoopBreaker++ > 1000){
 					throw new XmlException("Too many Loop in Line " + xtr.LineNumber.ToString(), null);
 				}
-				var iXmlNodeType = xtr.MoveToContent();
-				switch(iXmlNodeType){
+				switch(xtr.MoveToContent()){
 				case XmlNodeType.Element:
 					switch(xtr.Name){
 					case "CompetitorName":

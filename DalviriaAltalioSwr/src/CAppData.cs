@@ -52,10 +52,9 @@ namespace Dalviria.Altalio.Swr
             string strXmlFile = Path.Combine(CFrmSwr.ApplicationDataFolder, FileName);
 
             // 設定ファイルを作る
-            XmlTextWriter xtw = null;
             // Creates or overwrites the file. No exception is caught in this method, so open or
             // write failures reach the caller; the writer is closed either way.
-            xtw = new XmlTextWriter(strXmlFile, Cmn.AppDataAU.TextFileEncoding);
+            XmlTextWriter xtw = new XmlTextWriter(strXmlFile, Cmn.AppDataAU.TextFileEncoding);
             try
             {
                 // インデント付きにする

@@ -2,8 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 
-using CAppData = Dalviria.Altalio.Swr.CAppData;
-
 namespace Dalviria.Altalio.Swr
 {
     internal partial class CFrmPrintParam : Form
